@@ -1,0 +1,9 @@
+using System;
+
+namespace UpperMonitor
+{
+    public static class CurrencyCode
+    {
+        public static String code = "";
+    }
+}
