@@ -198,6 +198,7 @@ namespace UpperMonitor
             // 
             // dgvCountList
             // 
+            this.dgvCountList.AllowUserToAddRows = false;
             this.dgvCountList.AllowUserToResizeColumns = false;
             this.dgvCountList.AllowUserToResizeRows = false;
             this.dgvCountList.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)

@@ -185,7 +185,7 @@ namespace UpperMonitor
             dgvCountListRefreshThread.Start();
             // Row 11 becomes the Total row, which dgvCountListClear and dgvCountListRefresh always
             // relabel and rewrite.
-            dgvCountList.Rows.Add(11);
+            dgvCountList.Rows.Add(12);
             dgvCountList.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dgvCountList.ClearSelection();
 
@@ -256,7 +256,7 @@ namespace UpperMonitor
             if ((MultiCurrencyList.SubCurrencyList.Count - 1) >= 0)
             {
                 int currencyIndex = MultiCurrencyList.DisplayRefreshIndex;
-                if (currencyIndex > MultiCurrencyList.SubCurrencyList.Count)
+                if (currencyIndex >= MultiCurrencyList.SubCurrencyList.Count)
                     currencyIndex = 0;
                 CurrencyList list = MultiCurrencyList.SubCurrencyList[currencyIndex];
                 // Stops at whichever is shorter, the grid rows or the currency's entries.
@@ -293,7 +293,7 @@ namespace UpperMonitor
                 Thread.Sleep(5);
             }
         }
-        private string byteToString(byte[] data)
+        internal string byteToString(byte[] data)
         {
             string str = null;
             for (ushort i = 0; i < data.Length; i++)
@@ -376,6 +376,8 @@ namespace UpperMonitor
                     // int.Parse throws when no baud rate is selected, and the catch shows that as
                     // an open failure.
                     serialPort.Open(cboPort.Text, int.Parse(cboBaudRate.Text));
+                    FormEnable(false);
+                    communicateThreadStart(communicateProcessIndex.GetCurrencyList);
                 }
                 catch (System.Exception ex)
                 {

@@ -502,6 +502,14 @@ namespace UpperMonitor
     }
 
     /// <summary>
+    /// State of one request or of one kind of frame from the counter.
+    /// </summary>
+    public enum CommState
+    {
+        NoState, Succeed, Failed, Timeout
+    }
+
+    /// <summary>
     /// Description of CommStateIndex.
     /// </summary>
     public class CommStateIndex

@@ -1,0 +1,33 @@
+/*
+ * Part of the counter stand-in: loaded with LD_PRELOAD into the program, it lets Mono's SerialPort
+ * open a pseudo-terminal. Mono sets DTR and RTS through the modem-control ioctls, which a Linux
+ * pty answers with ENOTTY; for those four requests alone that answer becomes success.
+ */
+#define _GNU_SOURCE
+#include <dlfcn.h>
+#include <errno.h>
+#include <stdarg.h>
+#include <sys/ioctl.h>
+
+int ioctl(int fd, unsigned long request, ...)
+{
+    static int (*real_ioctl)(int, unsigned long, void *);
+    va_list args;
+    void *arg;
+    int result;
+
+    va_start(args, request);
+    arg = va_arg(args, void *);
+    va_end(args);
+    if (!real_ioctl)
+        real_ioctl = (int (*)(int, unsigned long, void *))dlsym(RTLD_NEXT, "ioctl");
+    result = real_ioctl(fd, request, arg);
+    if (result == -1 && errno == ENOTTY &&
+        (request == TIOCMGET || request == TIOCMSET || request == TIOCMBIS || request == TIOCMBIC))
+    {
+        if (request == TIOCMGET)
+            *(int *)arg = 0;
+        return 0;
+    }
+    return result;
+}
