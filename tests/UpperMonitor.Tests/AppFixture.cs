@@ -61,6 +61,25 @@ namespace UpperMonitor.Tests
             get { return Path.Combine(Application.StartupPath, "Data", DateTime.Now.ToString("yyyyMMdd")); }
         }
 
+        /// <summary>
+        /// The files of a folder that the program may not have made yet.
+        /// </summary>
+        public static string[] Files(string folder, string pattern = "*")
+        {
+            return Directory.Exists(folder) ? Directory.GetFiles(folder, pattern) : new string[0];
+        }
+
+        /// <summary>
+        /// Runs a command to its end and returns what it printed.
+        /// </summary>
+        public static string Run(string command, string arguments)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(command, arguments);
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            return Process.Start(info).StandardOutput.ReadToEnd();
+        }
+
         public static bool WaitFor(Func<bool> condition, int milliseconds = 8000)
         {
             Stopwatch watch = Stopwatch.StartNew();

@@ -21,7 +21,7 @@ namespace UpperMonitor.Tests
 
         private static string[] Files(string pattern)
         {
-            return Directory.Exists(AppFixture.DataDir) ? Directory.GetFiles(AppFixture.DataDir, pattern) : new string[0];
+            return AppFixture.Files(AppFixture.DataDir, pattern);
         }
 
         private static string[] Row(ISheet sheet, int row, int cells)

@@ -107,10 +107,7 @@ namespace UpperMonitor.Tests
 
         private static string[] Windows()
         {
-            ProcessStartInfo search = new ProcessStartInfo("xdotool", "search --name \"Currency List\"");
-            search.UseShellExecute = false;
-            search.RedirectStandardOutput = true;
-            return Process.Start(search).StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            return AppFixture.Run("xdotool", "search --name \"Currency List\"").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         /// <summary>

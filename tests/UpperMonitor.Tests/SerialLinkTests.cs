@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -32,10 +31,7 @@ namespace UpperMonitor.Tests
         /// </summary>
         private static string ReadLog(string kind)
         {
-            ProcessStartInfo cat = new ProcessStartInfo("cat", Path.Combine(Application.StartupPath, "Log", DateTime.Now.ToString("yyyyMMdd") + kind));
-            cat.UseShellExecute = false;
-            cat.RedirectStandardOutput = true;
-            return Process.Start(cat).StandardOutput.ReadToEnd();
+            return AppFixture.Run("cat", Path.Combine(Application.StartupPath, "Log", DateTime.Now.ToString("yyyyMMdd") + kind));
         }
 
         [Fact]
@@ -76,7 +72,7 @@ namespace UpperMonitor.Tests
         public void RangeSummaryIsShownAndSavedAsCsv()
         {
             string folder = Path.Combine(Application.StartupPath, "Data", "Range", DateTime.Now.ToString("yyyyMMdd"));
-            string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
+            string[] before = AppFixture.Files(folder);
             app.Count(MainFormTests.TwoCurrencies + "range 2026-12-01 2026-12-02 EUR\nday 2026-12-01 12 1200\nday 2026-12-02 5 250\n");
             Assert.True(AppFixture.WaitFor(() => Text("tbxSN").StartsWith("Start:2026-12-01\r\nEnd:  2026-12-02\r\nCurrency:EUR\r\n")));
             Assert.Contains("2026-12-02\t5\t250\r\n", Text("tbxSN"));
