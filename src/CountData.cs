@@ -79,7 +79,7 @@ namespace UpperMonitor
 
                     if (MultiCurrencyList.SubCurrencyList.Count + 1 > mybook.Sheets.Count)
                     {
-                        for (uint i = 0; i < ((MultiCurrencyList.SubCurrencyList.Count + 1) - mybook.Sheets.Count); i++)
+                        for (int i = mybook.Sheets.Count; i < MultiCurrencyList.SubCurrencyList.Count + 1; i++)
                         {
                             mybook.Sheets.Add();
                         }   
@@ -260,6 +260,7 @@ namespace UpperMonitor
                 GC.Collect();
                 app.Workbooks.Close();
                 app.Quit();
+                app = new Microsoft.Office.Interop.Excel.Application();
             }
 
         }
@@ -286,7 +287,8 @@ namespace UpperMonitor
                     snListFileName = "";
 
                     Document doc = new Document(PageSize.A4);
-                    PdfWriter pdfWrite = PdfWriter.GetInstance(doc, new FileStream(pdfFileName, FileMode.Create));
+                    using FileStream pdfStream = new FileStream(pdfFileName, FileMode.Create);
+                    PdfWriter pdfWrite = PdfWriter.GetInstance(doc, pdfStream);
 
                     doc.Open();
 
@@ -354,7 +356,8 @@ namespace UpperMonitor
                     detailFileName = "";
 
                     Document doc = new Document(PageSize.A4);
-                    PdfWriter pdfWrite = PdfWriter.GetInstance(doc, new FileStream(pdfFileName, FileMode.Create));
+                    using FileStream pdfStream = new FileStream(pdfFileName, FileMode.Create);
+                    PdfWriter pdfWrite = PdfWriter.GetInstance(doc, pdfStream);
 
                     doc.Open();
 

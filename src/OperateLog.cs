@@ -123,9 +123,18 @@ namespace UpperMonitor
         // 写日志工作线程
         private void writeLogProgress()
         {
-            while (writeLogThreadStopSig == false)
+            while (writeLogThreadStopSig == false || logQueue.Count > 0 || cmdLogQueue.Count > 0)
             {
                 String str;
+
+                if (fileName != DateTime.Now.ToString("yyyyMMdd") + "_LOG.txt")
+                {
+                    Close();
+                    if (!CreateOrOpenFile())
+                    {
+                        return;
+                    }
+                }
 
                 #region 写日志文本
                 lock (queueRWLock)
@@ -213,9 +222,8 @@ namespace UpperMonitor
 
         private void Start()
         {
-            if (writeLogThread == null)
+            if (writeLogThread == null && this.CreateOrOpenFile())
             {
-                this.CreateOrOpenFile();
                 writeLogThreadStopSig = false;
                 writeLogThread = new Thread(writeLogProgress);
                 writeLogThread.IsBackground = true;
@@ -226,6 +234,10 @@ namespace UpperMonitor
         public void Stop()
         {
             writeLogThreadStopSig = true;
+            if (writeLogThread != null)
+            {
+                writeLogThread.Join();
+            }
         }
     }
 }

@@ -49,8 +49,8 @@ namespace UpperMonitor
             //write to file
             try
             {
-                FileStream fs = new FileStream(dataPth, FileMode.Create);
-                StreamWriter sw = new StreamWriter(fs);
+                using FileStream fs = new FileStream(dataPth, FileMode.Create);
+                using StreamWriter sw = new StreamWriter(fs);
                 sw.WriteLine("Start," + StartDate);
                 sw.WriteLine("End," + EndDate);                
                 sw.WriteLine("Currency," + CurrencyInfo.code);

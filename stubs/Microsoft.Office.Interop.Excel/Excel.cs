@@ -8,6 +8,7 @@ using NPOI.SS.UserModel;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.Excel
 {
@@ -17,9 +18,28 @@ namespace Microsoft.Office.Interop.Excel
     /// </summary>
     public class _Application
     {
+        private readonly Workbooks workbooks = new Workbooks();
+        private bool quit;
+
         public bool Visible { get; set; }
         public bool DisplayAlerts { get; set; }
-        public Workbooks Workbooks { get; } = new Workbooks();
+
+        /// <summary>
+        /// The open workbooks; like Excel once it has quit, an application that has quit serves
+        /// no more.
+        /// </summary>
+        public Workbooks Workbooks
+        {
+            get
+            {
+                if (quit)
+                {
+                    throw new COMException("The application has quit.");
+                }
+                return workbooks;
+            }
+        }
+
         public _Application Application
         {
             get { return this; }
@@ -28,6 +48,7 @@ namespace Microsoft.Office.Interop.Excel
         public void Quit()
         {
             Workbooks.Close();
+            quit = true;
         }
     }
 

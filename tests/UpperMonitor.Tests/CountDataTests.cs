@@ -55,6 +55,39 @@ namespace UpperMonitor.Tests
             Assert.Equal("@", sn.GetRow(3).GetCell(2).CellStyle.GetDataFormatString());
         }
 
+        /// <summary>
+        /// A save that fails, here because a file stands where the day's data folder goes, leaves
+        /// the next count saved all the same.
+        /// </summary>
+        [Fact]
+        public void CountAfterAFailedSaveIsSaved()
+        {
+            string data = AppFixture.DataDir;
+            CheckBox pdf = app.Find<CheckBox>("pdfCheckBox");
+            app.Ui(() => pdf.Checked = false);
+            Directory.CreateDirectory(data);
+            Directory.Move(data, data + ".aside");
+            File.WriteAllText(data, "");
+            try
+            {
+                using (Counter counter = new Counter(MainFormTests.TwoCurrencies))
+                {
+                    app.OpenPort(counter.Port);
+                    app.TakeMessageBox();
+                    app.ClosePort();
+                }
+            }
+            finally
+            {
+                File.Delete(data);
+                Directory.Move(data + ".aside", data);
+                app.Ui(() => pdf.Checked = true);
+            }
+            string[] before = Files("*.xls");
+            app.Count(MainFormTests.TwoCurrencies);
+            Assert.Single(Files("*.xls").Except(before));
+        }
+
         [Fact]
         public void PdfReportsAreSavedOnlyWhileThePdfBoxIsTicked()
         {

@@ -89,6 +89,28 @@ namespace UpperMonitor.Tests
         }
 
         [Fact]
+        public void StoppingTheLogWritesWhatIsStillQueued()
+        {
+            string line = "queued at " + DateTime.Now.Ticks;
+            GlobalObject.Log.AddCMDWithFormat(false, line);
+            GlobalObject.Log.Stop();
+            Assert.Contains(line, ReadLog("_CMD.txt"));
+            GlobalObject.Log = new OperateLog();
+        }
+
+        [Fact]
+        public void LogWhoseFilesCannotBeOpenedShowsNoBoxForEachLine()
+        {
+            OperateLog second = null;
+            Thread start = new Thread(() => second = new OperateLog());
+            start.Start();
+            app.TakeMessageBox();
+            start.Join();
+            second.AddWithFormat("not written");
+            Assert.False(AppFixture.WaitFor(() => app.Ui(() => Application.OpenForms.Count) > 1, 1000), "a box for the line");
+        }
+
+        [Fact]
         public void NewCountWithFewerCurrenciesThanTheShownIndexShowsTheFirst()
         {
             app.Count(MainFormTests.TwoCurrencies);
