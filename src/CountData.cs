@@ -67,7 +67,7 @@ namespace UpperMonitor
                 Workbook mybook = null;
                 if ((SaveMode)&&(preFileName != null)&&(preFileName!="")&&(File.Exists(prePathName+"\\"+preFileName)))
                 {
-                    mybook  = app.Application.Workbooks.Open((string)(prePathName + "\\" + preFileName), MissObj, false, MissObj, MissObj, MissObj, MissObj, MissObj, MissObj, true, MissObj, MissObj, MissObj, MissObj, MissObj);
+                    mybook  = app.Application.Workbooks.Open(prePathName + "\\" + preFileName, MissObj, false, MissObj, MissObj, MissObj, MissObj, MissObj, MissObj, true, MissObj, MissObj, MissObj, MissObj, MissObj);
                 }
                 else
                 {
@@ -75,7 +75,7 @@ namespace UpperMonitor
                     preFileName = DateTime.Now.ToString("HHmmss_fff") + ".xls";
 
                     mybook = app.Workbooks.Add(modifyBooks);
-                    mybook.SaveAs((string)(prePathName + "\\" + preFileName));
+                    mybook.SaveAs(prePathName + "\\" + preFileName);
 
                     if (MultiCurrencyList.SubCurrencyList.Count + 1 > mybook.Sheets.Count)
                     {

@@ -609,96 +609,96 @@ namespace UpperMonitor
 
     public static class CmdArr
     {
-        public static byte[] HandShack = { (byte)1, (byte)1 };
-        public static byte[] Start = { (byte)0x7, (byte)0x1 };
+        public static byte[] HandShack = { 1, 1 };
+        public static byte[] Start = { 0x7, 0x1 };
 
-        public static byte[] NoteCoverOpen = { (byte)0x8, (byte)0x1 };
-        public static byte[] NoteCoverClose = { (byte)0x8, (byte)0x2 };
-        public static byte[] BottomCoverOpen = { (byte)0x8, (byte)0x3 };
-        public static byte[] BottomCoverClose = { (byte)0x8, (byte)0x4 };
+        public static byte[] NoteCoverOpen = { 0x8, 0x1 };
+        public static byte[] NoteCoverClose = { 0x8, 0x2 };
+        public static byte[] BottomCoverOpen = { 0x8, 0x3 };
+        public static byte[] BottomCoverClose = { 0x8, 0x4 };
 
-        public static byte[] SetWorkMode = { (byte)0x4, (byte)0x0 };
-        public static byte[] SetPrePcs = { (byte)0x5, (byte)0x0 };
-        public static byte[] SetPreAmount = { (byte)0x6, (byte)0x0, (byte)0x0, (byte)0x0, (byte)0x0 };
-        public static byte[] SetCurrency = { (byte)0x3, (byte)0x0 };
+        public static byte[] SetWorkMode = { 0x4, 0x0 };
+        public static byte[] SetPrePcs = { 0x5, 0x0 };
+        public static byte[] SetPreAmount = { 0x6, 0x0, 0x0, 0x0, 0x0 };
+        public static byte[] SetCurrency = { 0x3, 0x0 };
 
-        public static byte[] GetCurrencyList = { (byte)0x9, (byte)0x1 };
+        public static byte[] GetCurrencyList = { 0x9, 0x1 };
 
 
 
         //soft upgrade
-        public static byte[] HandShackSoftUpgrade = { (byte)0xc0, (byte)0x1 };
+        public static byte[] HandShackSoftUpgrade = { 0xc0, 0x1 };
 
         //main board upgrade
-        public static byte[] MainUpGradeEnt = { (byte)0xd0, (byte)0x1, (byte)0x0, (byte)0x0 };
-        public static byte[] MainUpGradePrepare = { (byte)0xd0, (byte)0x2, (byte)0x0, (byte)0x0 };
-        public static byte[] MainUpGrade1stFram = { (byte)0xd0, (byte)0x3, (byte)0x0, (byte)0x0 };
-        public static byte[] MainUpGrading = { (byte)0xd0, (byte)0x4};
-        public static byte[] MainUpGradeEnd = { (byte)0xd0, (byte)0x5, (byte)0x0, (byte)0x0 };
-        public static byte[] MainUpGradeCheck = { (byte)0xd0, (byte)0x6, (byte)0x0, (byte)0x0 };
+        public static byte[] MainUpGradeEnt = { 0xd0, 0x1, 0x0, 0x0 };
+        public static byte[] MainUpGradePrepare = { 0xd0, 0x2, 0x0, 0x0 };
+        public static byte[] MainUpGrade1stFram = { 0xd0, 0x3, 0x0, 0x0 };
+        public static byte[] MainUpGrading = { 0xd0, 0x4};
+        public static byte[] MainUpGradeEnd = { 0xd0, 0x5, 0x0, 0x0 };
+        public static byte[] MainUpGradeCheck = { 0xd0, 0x6, 0x0, 0x0 };
 
         //image board upgrade
-        public static byte[] ImgUpGradeEnt = { (byte)0xd0, (byte)0x8, (byte)0x0, (byte)0x0 };
-        public static byte[] ImgUpGradePrepare = { (byte)0xd0, (byte)0x9, (byte)0x0, (byte)0x0 };
-        public static byte[] ImgUpGrade1stFram = { (byte)0xd0, (byte)0xb, (byte)0x0, (byte)0x0 };
-        public static byte[] ImgUpGrading = { (byte)0xd0, (byte)0xc};
-        public static byte[] ImgUpGradeEnd = { (byte)0xd0, (byte)0xd, (byte)0x0, (byte)0x0 };
-        public static byte[] ImgUpGradeCheck = { (byte)0xd0, (byte)0xe, (byte)0x0, (byte)0x0 };
+        public static byte[] ImgUpGradeEnt = { 0xd0, 0x8, 0x0, 0x0 };
+        public static byte[] ImgUpGradePrepare = { 0xd0, 0x9, 0x0, 0x0 };
+        public static byte[] ImgUpGrade1stFram = { 0xd0, 0xb, 0x0, 0x0 };
+        public static byte[] ImgUpGrading = { 0xd0, 0xc};
+        public static byte[] ImgUpGradeEnd = { 0xd0, 0xd, 0x0, 0x0 };
+        public static byte[] ImgUpGradeCheck = { 0xd0, 0xe, 0x0, 0x0 };
 
 
 
         //set levels
-        public static byte[] SetMGLvl = { (byte)0x14, (byte)0x1, (byte)0x1, (byte)0x0 };
-        public static byte[] SetMTLvl = { (byte)0x14, (byte)0x2, (byte)0x1, (byte)0x0 };
-        public static byte[] SetDBLvl = { (byte)0x14, (byte)0x3, (byte)0x1, (byte)0x0 };
-        public static byte[] SetIRLvl = { (byte)0x14, (byte)0x4, (byte)0x1, (byte)0x0 };
-        public static byte[] SetUVLvl = { (byte)0x14, (byte)0x5, (byte)0x1, (byte)0x0 };
+        public static byte[] SetMGLvl = { 0x14, 0x1, 0x1, 0x0 };
+        public static byte[] SetMTLvl = { 0x14, 0x2, 0x1, 0x0 };
+        public static byte[] SetDBLvl = { 0x14, 0x3, 0x1, 0x0 };
+        public static byte[] SetIRLvl = { 0x14, 0x4, 0x1, 0x0 };
+        public static byte[] SetUVLvl = { 0x14, 0x5, 0x1, 0x0 };
 
         //query levels
-        public static byte[] QueryMGLvl = { (byte)0x14, (byte)0x1, (byte)0x2, (byte)0x1 };
-        public static byte[] QueryMTLvl = { (byte)0x14, (byte)0x2, (byte)0x2, (byte)0x1 };
-        public static byte[] QueryDBLvl = { (byte)0x14, (byte)0x3, (byte)0x2, (byte)0x1 };
-        public static byte[] QueryIRLvl = { (byte)0x14, (byte)0x4, (byte)0x2, (byte)0x1 };
-        public static byte[] QueryUVLvl = { (byte)0x14, (byte)0x5, (byte)0x2, (byte)0x1 };
+        public static byte[] QueryMGLvl = { 0x14, 0x1, 0x2, 0x1 };
+        public static byte[] QueryMTLvl = { 0x14, 0x2, 0x2, 0x1 };
+        public static byte[] QueryDBLvl = { 0x14, 0x3, 0x2, 0x1 };
+        public static byte[] QueryIRLvl = { 0x14, 0x4, 0x2, 0x1 };
+        public static byte[] QueryUVLvl = { 0x14, 0x5, 0x2, 0x1 };
 
-        public static byte[] ResetMachine = { (byte)0x13, (byte)0x1};
+        public static byte[] ResetMachine = { 0x13, 0x1};
 
 
-        public static byte[] SetRJNum = { (byte)0x17, (byte)0x1, (byte)0x0 };
-        public static byte[] SetSpeed = { (byte)0x12, (byte)0x0 };
+        public static byte[] SetRJNum = { 0x17, 0x1, 0x0 };
+        public static byte[] SetSpeed = { 0x12, 0x0 };
 
-        public static byte[] BeepON = { (byte)0xe, (byte)0x1};
-        public static byte[] BeepOFF = { (byte)0xe, (byte)0x2 };
+        public static byte[] BeepON = { 0xe, 0x1};
+        public static byte[] BeepOFF = { 0xe, 0x2 };
 
-        public static byte[] DebugNoteCvrOpen = { (byte)0x11, (byte)0x1 };
-        public static byte[] DebugNoteCvrClose = { (byte)0x11, (byte)0x2 };
-        public static byte[] DebugBottomCvrOpen = { (byte)0x11, (byte)0x3 };
-        public static byte[] DebugBottomCvrClose = { (byte)0x11, (byte)0x4 };
+        public static byte[] DebugNoteCvrOpen = { 0x11, 0x1 };
+        public static byte[] DebugNoteCvrClose = { 0x11, 0x2 };
+        public static byte[] DebugBottomCvrOpen = { 0x11, 0x3 };
+        public static byte[] DebugBottomCvrClose = { 0x11, 0x4 };
 
-        public static byte[] GetSoftwareVersion = { (byte)0xf, (byte)0x1 };
+        public static byte[] GetSoftwareVersion = { 0xf, 0x1 };
 
-        public static byte[] GetRJList = { (byte)0xa, (byte)0x1 };
+        public static byte[] GetRJList = { 0xa, 0x1 };
 
-        public static byte[] VersionSortON = { (byte)0x15, (byte)0x1 };
-        public static byte[] VersionSortOFF = { (byte)0x15, (byte)0x2 };
+        public static byte[] VersionSortON = { 0x15, 0x1 };
+        public static byte[] VersionSortOFF = { 0x15, 0x2 };
 
-        public static byte[] GetSensorStatus = { (byte)0xd, (byte)0x1 };
+        public static byte[] GetSensorStatus = { 0xd, 0x1 };
 
-        public static byte[] CISCalibrationStart = { (byte)0x10, (byte)0x1 };
-        public static byte[] CISCalibrationCheck = { (byte)0x10, (byte)0x2 };
+        public static byte[] CISCalibrationStart = { 0x10, 0x1 };
+        public static byte[] CISCalibrationCheck = { 0x10, 0x2 };
 
-        public static byte[] MainMotorStart = { (byte)0x16, (byte)0x3, (byte)0x1};
-        public static byte[] MainMotorStop = { (byte)0x16, (byte)0x3, (byte)0x2 };
+        public static byte[] MainMotorStart = { 0x16, 0x3, 0x1};
+        public static byte[] MainMotorStop = { 0x16, 0x3, 0x2 };
 
-        public static byte[] SwitchUp = { (byte)0x16, (byte)0x4, (byte)0x1};
-        public static byte[] SwitchDown = { (byte)0x16, (byte)0x4, (byte)0x2 };
+        public static byte[] SwitchUp = { 0x16, 0x4, 0x1};
+        public static byte[] SwitchDown = { 0x16, 0x4, 0x2 };
 
-        public static byte[] ImpellerMotorStart = { (byte)0x16, (byte)0x5, (byte)0x1 };
-        public static byte[] ImpellerMotorStop = { (byte)0x16, (byte)0x5, (byte)0x2 };
+        public static byte[] ImpellerMotorStart = { 0x16, 0x5, 0x1 };
+        public static byte[] ImpellerMotorStop = { 0x16, 0x5, 0x2 };
 
-        public static byte[] BrakeTest = { (byte)0x16, (byte)0x1, (byte)0x1 };
-        public static byte[] ClutchOn = { (byte)0x16, (byte)0x2, (byte)0x1 };
-        public static byte[] ClutchOff = { (byte)0x16, (byte)0x2, (byte)0x2 };
+        public static byte[] BrakeTest = { 0x16, 0x1, 0x1 };
+        public static byte[] ClutchOn = { 0x16, 0x2, 0x1 };
+        public static byte[] ClutchOff = { 0x16, 0x2, 0x2 };
 
     }
 
@@ -728,7 +728,7 @@ namespace UpperMonitor
     /// </summary>
     public class MachineState
     {
-        public static uint ConnectingCnt = (uint)0;
+        public static uint ConnectingCnt = 0;
     }
 
     /// <summary>
