@@ -36,7 +36,6 @@ namespace UpperMonitor
             double amt1 = 0;
 
             string step = "";
-            object modifyBooks = System.Reflection.Missing.Value;
             app.Visible = false;
             try
             {
@@ -74,7 +73,7 @@ namespace UpperMonitor
                     snRowStart = 0;
                     preFileName = DateTime.Now.ToString("HHmmss_fff") + ".xls";
 
-                    mybook = app.Workbooks.Add(modifyBooks);
+                    mybook = app.Workbooks.Add(MissObj);
                     mybook.SaveAs(prePathName + "\\" + preFileName);
 
                     if (MultiCurrencyList.SubCurrencyList.Count + 1 > mybook.Sheets.Count)
@@ -295,23 +294,21 @@ namespace UpperMonitor
                     foreach (CurrencyList currencyList in MultiCurrencyList.SubCurrencyList)
                     {
                         PdfPTable table0 = new PdfPTable(new[] { 10f, 10f,20f });
-                        PdfPCell tabCel;
                         //write header
-                        tabCel = new PdfPCell(new Phrase("Currency", font)); table0.AddCell(tabCel);
-                        tabCel = new PdfPCell(new Phrase(currencyList.CurrencyCode, font)); table0.AddCell(tabCel);
-                        tabCel = new PdfPCell(new Phrase(" ")); table0.AddCell(tabCel);
-                        tabCel = new PdfPCell(new Phrase("ADD", font)); table0.AddCell(tabCel);
-                        tabCel = new PdfPCell(new Phrase((currencyList.Add)? "ON" : "OFF", font)); table0.AddCell(tabCel);
-                        tabCel = new PdfPCell(new Phrase(" ")); table0.AddCell(tabCel);
-                        tabCel = new PdfPCell(new Phrase("MODE", font)); table0.AddCell(tabCel);
-                        tabCel = new PdfPCell(new Phrase(currencyList.Mode, font)); table0.AddCell(tabCel);
-                        tabCel = new PdfPCell(new Phrase(" ", font)); table0.AddCell(tabCel);
+                        table0.AddCell(new PdfPCell(new Phrase("Currency", font)));
+                        table0.AddCell(new PdfPCell(new Phrase(currencyList.CurrencyCode, font)));
+                        table0.AddCell(new PdfPCell(new Phrase(" ")));
+                        table0.AddCell(new PdfPCell(new Phrase("ADD", font)));
+                        table0.AddCell(new PdfPCell(new Phrase((currencyList.Add)? "ON" : "OFF", font)));
+                        table0.AddCell(new PdfPCell(new Phrase(" ")));
+                        table0.AddCell(new PdfPCell(new Phrase("MODE", font)));
+                        table0.AddCell(new PdfPCell(new Phrase(currencyList.Mode, font)));
+                        table0.AddCell(new PdfPCell(new Phrase(" ", font)));
 
                         //write header name
-                        PdfPCell bcell;
-                        bcell = new PdfPCell(new Phrase("DENO", font)); table0.AddCell(bcell);
-                        bcell = new PdfPCell(new Phrase("QTY", font)); table0.AddCell(bcell);
-                        bcell = new PdfPCell(new Phrase("AMT", font)); table0.AddCell(bcell);
+                        table0.AddCell(new PdfPCell(new Phrase("DENO", font)));
+                        table0.AddCell(new PdfPCell(new Phrase("QTY", font)));
+                        table0.AddCell(new PdfPCell(new Phrase("AMT", font)));
                         double totalValue = 0;
                         UInt32 totalCount = 0;
                         //write list data
@@ -322,16 +319,14 @@ namespace UpperMonitor
                             totalValue += dat;
                             totalCount += cnt.Cnt;
 
-                            PdfPCell databcell;
-                            databcell = new PdfPCell(new Phrase(cnt.Deno.ToString(), font)); table0.AddCell(databcell);
-                            databcell = new PdfPCell(new Phrase(cnt.Cnt.ToString(), font)); table0.AddCell(databcell);
-                            databcell = new PdfPCell(new Phrase(dat.ToString(), font)); table0.AddCell(databcell);
+                            table0.AddCell(new PdfPCell(new Phrase(cnt.Deno.ToString(), font)));
+                            table0.AddCell(new PdfPCell(new Phrase(cnt.Cnt.ToString(), font)));
+                            table0.AddCell(new PdfPCell(new Phrase(dat.ToString(), font)));
 
                         }
-                        PdfPCell totalbcell;
-                        totalbcell = new PdfPCell(new Phrase("TOTAL", font)); table0.AddCell(totalbcell);
-                        totalbcell = new PdfPCell(new Phrase(totalCount.ToString(), font)); table0.AddCell(totalbcell);
-                        totalbcell = new PdfPCell(new Phrase(totalValue.ToString(), font)); table0.AddCell(totalbcell);
+                        table0.AddCell(new PdfPCell(new Phrase("TOTAL", font)));
+                        table0.AddCell(new PdfPCell(new Phrase(totalCount.ToString(), font)));
+                        table0.AddCell(new PdfPCell(new Phrase(totalValue.ToString(), font)));
 
 
                         doc.Add(table0);
@@ -363,27 +358,24 @@ namespace UpperMonitor
 
 
                     PdfPTable table0 = new PdfPTable(new[] { 10f, 10f, 20f });
-                    PdfPCell tabCel;
                     //write header
-                    tabCel = new PdfPCell(new Phrase("Currency", font)); table0.AddCell(tabCel);
-                    tabCel = new PdfPCell(new Phrase(CurrencyInfo.code, font)); table0.AddCell(tabCel);
-                    tabCel = new PdfPCell(new Phrase(" ")); table0.AddCell(tabCel);
+                    table0.AddCell(new PdfPCell(new Phrase("Currency", font)));
+                    table0.AddCell(new PdfPCell(new Phrase(CurrencyInfo.code, font)));
+                    table0.AddCell(new PdfPCell(new Phrase(" ")));
 
                     //write header name
-                    PdfPCell bcell;
-                    bcell = new PdfPCell(new Phrase("NO.", font)); table0.AddCell(bcell);
-                    bcell = new PdfPCell(new Phrase("DENO", font)); table0.AddCell(bcell);
-                    bcell = new PdfPCell(new Phrase("SN", font)); table0.AddCell(bcell);
+                    table0.AddCell(new PdfPCell(new Phrase("NO.", font)));
+                    table0.AddCell(new PdfPCell(new Phrase("DENO", font)));
+                    table0.AddCell(new PdfPCell(new Phrase("SN", font)));
 
                     //write list data
 
                     for (int i = 0; i < SNList.Tab.Count; i++)
                         {
 
-                            PdfPCell databcell;
-                        databcell = new PdfPCell(new Phrase((i + 1).ToString(), font)); table0.AddCell(databcell);
-                        databcell = new PdfPCell(new Phrase((SNList.Tab[i].deno).ToString(), font)); table0.AddCell(databcell);
-                        databcell = new PdfPCell(new Phrase(SNList.Tab[i].SN, font)); table0.AddCell(databcell);
+                        table0.AddCell(new PdfPCell(new Phrase((i + 1).ToString(), font)));
+                        table0.AddCell(new PdfPCell(new Phrase((SNList.Tab[i].deno).ToString(), font)));
+                        table0.AddCell(new PdfPCell(new Phrase(SNList.Tab[i].SN, font)));
 
                         }
 

@@ -112,8 +112,7 @@ namespace UpperMonitor
                         string tbstring = "NO. \tDeno \tSN\r\n";
                         for (int i = 0; i < SNDisplyaList.Tab.Count; i++)
                         {
-                            var m = $"{i + 1}\t{SNDisplyaList.Tab[i].deno}\t{SNDisplyaList.Tab[i].SN}\r\n";
-                            tbstring += m;
+                            tbstring += $"{i + 1}\t{SNDisplyaList.Tab[i].deno}\t{SNDisplyaList.Tab[i].SN}\r\n";
                         }
                         tbxSN.Text = tbstring;
                         tbxSN.Focus();

@@ -57,8 +57,7 @@ namespace UpperMonitor
                 sw.WriteLine("Date,Count,Value");
                 for (Int32 i = 0; i < Data.Count; i++)
                 {
-                    String dat = String.Format("{0},{1},{2}", Data[i].time, Data[i].totalCount, Data[i].totalValue);
-                    sw.WriteLine(dat);
+                    sw.WriteLine(String.Format("{0},{1},{2}", Data[i].time, Data[i].totalCount, Data[i].totalValue));
                     
                 }
 
