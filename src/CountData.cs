@@ -293,22 +293,22 @@ namespace UpperMonitor
 
                     foreach (CurrencyList currencyList in MultiCurrencyList.SubCurrencyList)
                     {
-                        PdfPTable table0 = new PdfPTable(new[] { 10f, 10f,20f });
+                        PdfPTable table = new PdfPTable(new[] { 10f, 10f,20f });
                         //write header
-                        table0.AddCell(new PdfPCell(new Phrase("Currency", font)));
-                        table0.AddCell(new PdfPCell(new Phrase(currencyList.CurrencyCode, font)));
-                        table0.AddCell(new PdfPCell(new Phrase(" ")));
-                        table0.AddCell(new PdfPCell(new Phrase("ADD", font)));
-                        table0.AddCell(new PdfPCell(new Phrase((currencyList.Add)? "ON" : "OFF", font)));
-                        table0.AddCell(new PdfPCell(new Phrase(" ")));
-                        table0.AddCell(new PdfPCell(new Phrase("MODE", font)));
-                        table0.AddCell(new PdfPCell(new Phrase(currencyList.Mode, font)));
-                        table0.AddCell(new PdfPCell(new Phrase(" ", font)));
+                        table.AddCell(new PdfPCell(new Phrase("Currency", font)));
+                        table.AddCell(new PdfPCell(new Phrase(currencyList.CurrencyCode, font)));
+                        table.AddCell(new PdfPCell(new Phrase(" ")));
+                        table.AddCell(new PdfPCell(new Phrase("ADD", font)));
+                        table.AddCell(new PdfPCell(new Phrase((currencyList.Add)? "ON" : "OFF", font)));
+                        table.AddCell(new PdfPCell(new Phrase(" ")));
+                        table.AddCell(new PdfPCell(new Phrase("MODE", font)));
+                        table.AddCell(new PdfPCell(new Phrase(currencyList.Mode, font)));
+                        table.AddCell(new PdfPCell(new Phrase(" ", font)));
 
                         //write header name
-                        table0.AddCell(new PdfPCell(new Phrase("DENO", font)));
-                        table0.AddCell(new PdfPCell(new Phrase("QTY", font)));
-                        table0.AddCell(new PdfPCell(new Phrase("AMT", font)));
+                        table.AddCell(new PdfPCell(new Phrase("DENO", font)));
+                        table.AddCell(new PdfPCell(new Phrase("QTY", font)));
+                        table.AddCell(new PdfPCell(new Phrase("AMT", font)));
                         double totalValue = 0;
                         UInt32 totalCount = 0;
                         //write list data
@@ -319,17 +319,17 @@ namespace UpperMonitor
                             totalValue += dat;
                             totalCount += cnt.Cnt;
 
-                            table0.AddCell(new PdfPCell(new Phrase(cnt.Deno.ToString(), font)));
-                            table0.AddCell(new PdfPCell(new Phrase(cnt.Cnt.ToString(), font)));
-                            table0.AddCell(new PdfPCell(new Phrase(dat.ToString(), font)));
+                            table.AddCell(new PdfPCell(new Phrase(cnt.Deno.ToString(), font)));
+                            table.AddCell(new PdfPCell(new Phrase(cnt.Cnt.ToString(), font)));
+                            table.AddCell(new PdfPCell(new Phrase(dat.ToString(), font)));
 
                         }
-                        table0.AddCell(new PdfPCell(new Phrase("TOTAL", font)));
-                        table0.AddCell(new PdfPCell(new Phrase(totalCount.ToString(), font)));
-                        table0.AddCell(new PdfPCell(new Phrase(totalValue.ToString(), font)));
+                        table.AddCell(new PdfPCell(new Phrase("TOTAL", font)));
+                        table.AddCell(new PdfPCell(new Phrase(totalCount.ToString(), font)));
+                        table.AddCell(new PdfPCell(new Phrase(totalValue.ToString(), font)));
 
 
-                        doc.Add(table0);
+                        doc.Add(table);
                         doc.Add(new Paragraph(" ", font));
                     }
 
@@ -357,29 +357,29 @@ namespace UpperMonitor
                     doc.Open();
 
 
-                    PdfPTable table0 = new PdfPTable(new[] { 10f, 10f, 20f });
+                    PdfPTable table = new PdfPTable(new[] { 10f, 10f, 20f });
                     //write header
-                    table0.AddCell(new PdfPCell(new Phrase("Currency", font)));
-                    table0.AddCell(new PdfPCell(new Phrase(CurrencyInfo.code, font)));
-                    table0.AddCell(new PdfPCell(new Phrase(" ")));
+                    table.AddCell(new PdfPCell(new Phrase("Currency", font)));
+                    table.AddCell(new PdfPCell(new Phrase(CurrencyInfo.code, font)));
+                    table.AddCell(new PdfPCell(new Phrase(" ")));
 
                     //write header name
-                    table0.AddCell(new PdfPCell(new Phrase("NO.", font)));
-                    table0.AddCell(new PdfPCell(new Phrase("DENO", font)));
-                    table0.AddCell(new PdfPCell(new Phrase("SN", font)));
+                    table.AddCell(new PdfPCell(new Phrase("NO.", font)));
+                    table.AddCell(new PdfPCell(new Phrase("DENO", font)));
+                    table.AddCell(new PdfPCell(new Phrase("SN", font)));
 
                     //write list data
 
                     for (int i = 0; i < SNList.Tab.Count; i++)
                         {
 
-                        table0.AddCell(new PdfPCell(new Phrase((i + 1).ToString(), font)));
-                        table0.AddCell(new PdfPCell(new Phrase((SNList.Tab[i].deno).ToString(), font)));
-                        table0.AddCell(new PdfPCell(new Phrase(SNList.Tab[i].SN, font)));
+                        table.AddCell(new PdfPCell(new Phrase((i + 1).ToString(), font)));
+                        table.AddCell(new PdfPCell(new Phrase((SNList.Tab[i].deno).ToString(), font)));
+                        table.AddCell(new PdfPCell(new Phrase(SNList.Tab[i].SN, font)));
 
                         }
 
-                    doc.Add(table0);
+                    doc.Add(table);
 
                     doc.Close();
                     pdfWrite.Close();

@@ -19,9 +19,9 @@ namespace UpperMonitor
         private Button btnBeepON;
         private Panel pnlSPSet;
         private DataGridView dgvCountList;
-        private Panel panel1;
+        private Panel pnlStatus;
         private Button btnQuery;
-        private TextBox textBox2;
+        private TextBox txtBxCurrency;
         private TextBox txtBxStateMsg;
         private Button btnClear;
         private DataGridViewTextBoxColumn Denomination;
@@ -72,15 +72,15 @@ namespace UpperMonitor
             this.Denomination = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Quanty = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Amount = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.pnlStatus = new System.Windows.Forms.Panel();
             this.pdfCheckBox = new System.Windows.Forms.CheckBox();
             this.TimeTbx = new System.Windows.Forms.TextBox();
-            this.textBox2 = new System.Windows.Forms.TextBox();
+            this.txtBxCurrency = new System.Windows.Forms.TextBox();
             this.txtBxStateMsg = new System.Windows.Forms.TextBox();
             this.tbxSN = new System.Windows.Forms.TextBox();
             this.pnlSPSet.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvCountList)).BeginInit();
-            this.panel1.SuspendLayout();
+            this.pnlStatus.SuspendLayout();
             this.SuspendLayout();
             // 
             // labelPort
@@ -250,19 +250,19 @@ namespace UpperMonitor
             this.Amount.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.Amount.Width = 150;
             // 
-            // panel1
+            // pnlStatus
             // 
-            this.panel1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
+            this.pnlStatus.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.panel1.BackColor = System.Drawing.SystemColors.ButtonFace;
-            this.panel1.Controls.Add(this.pdfCheckBox);
-            this.panel1.Controls.Add(this.TimeTbx);
-            this.panel1.Controls.Add(this.textBox2);
-            this.panel1.Controls.Add(this.txtBxStateMsg);
-            this.panel1.Location = new System.Drawing.Point(-1, 557);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(457, 27);
-            this.panel1.TabIndex = 13;
+            this.pnlStatus.BackColor = System.Drawing.SystemColors.ButtonFace;
+            this.pnlStatus.Controls.Add(this.pdfCheckBox);
+            this.pnlStatus.Controls.Add(this.TimeTbx);
+            this.pnlStatus.Controls.Add(this.txtBxCurrency);
+            this.pnlStatus.Controls.Add(this.txtBxStateMsg);
+            this.pnlStatus.Location = new System.Drawing.Point(-1, 557);
+            this.pnlStatus.Name = "pnlStatus";
+            this.pnlStatus.Size = new System.Drawing.Size(457, 27);
+            this.pnlStatus.TabIndex = 13;
             // 
             // pdfCheckBox
             // 
@@ -285,13 +285,13 @@ namespace UpperMonitor
             this.TimeTbx.Size = new System.Drawing.Size(126, 21);
             this.TimeTbx.TabIndex = 15;
             // 
-            // textBox2
+            // txtBxCurrency
             // 
-            this.textBox2.Location = new System.Drawing.Point(85, 4);
-            this.textBox2.Name = "textBox2";
-            this.textBox2.ReadOnly = true;
-            this.textBox2.Size = new System.Drawing.Size(181, 21);
-            this.textBox2.TabIndex = 1;
+            this.txtBxCurrency.Location = new System.Drawing.Point(85, 4);
+            this.txtBxCurrency.Name = "txtBxCurrency";
+            this.txtBxCurrency.ReadOnly = true;
+            this.txtBxCurrency.Size = new System.Drawing.Size(181, 21);
+            this.txtBxCurrency.TabIndex = 1;
             // 
             // txtBxStateMsg
             // 
@@ -319,7 +319,7 @@ namespace UpperMonitor
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(169)))), ((int)(((byte)(200)))), ((int)(((byte)(169)))));
             this.ClientSize = new System.Drawing.Size(454, 585);
             this.Controls.Add(this.tbxSN);
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.pnlStatus);
             this.Controls.Add(this.dgvCountList);
             this.Controls.Add(this.pnlSPSet);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -329,12 +329,12 @@ namespace UpperMonitor
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Currency List";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.MainForm_Load);
             this.pnlSPSet.ResumeLayout(false);
             this.pnlSPSet.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvCountList)).EndInit();
-            this.panel1.ResumeLayout(false);
-            this.panel1.PerformLayout();
+            this.pnlStatus.ResumeLayout(false);
+            this.pnlStatus.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -43,7 +43,7 @@ namespace UpperMonitor
         {
             InitializeComponent();
             serialPort = new MySerialPort(this);
-            // Both threads are only created here; Form1_Load starts them once the window handle
+            // Both threads are only created here; MainForm_Load starts them once the window handle
             // that their Invoke calls need exists, and IsBackground keeps them from holding the
             // process open.
             dgvCountListRefreshThread = new Thread(dgvCountListRefreshThreadProcess); dgvCountListRefreshThread.IsBackground = true;
@@ -132,7 +132,7 @@ namespace UpperMonitor
                             // and the time are cleared, and the serial-number box is reused for
                             // the summary text.
                             dgvCountListClear();
-                            textBox2.Clear();
+                            txtBxCurrency.Clear();
                             TimeTbx.Clear();
                             tbxSN.Text = "";
                             string m = $"Start:{RangeData.StartDate}\r\nEnd:  {RangeData.EndDate}\r\nCurrency:{CurrencyInfo.code}\r\n";
@@ -178,7 +178,7 @@ namespace UpperMonitor
 
         }
 
-        private void Form1_Load(object sender, System.EventArgs e)
+        private void MainForm_Load(object sender, System.EventArgs e)
         {
             spBuffProcessThread.Start();
             dgvCountListRefreshThread.Start();
@@ -273,9 +273,9 @@ namespace UpperMonitor
                 dgvCountList.Rows[11].Cells[2].Value = totalValue;
                 // The status line joins the currency code, the ADD flag shown as ON or OFF, and
                 // the mode text.
-                textBox2.Text = "Currency:" + list.CurrencyCode;
-                textBox2.Text += ("; ADD:" + (list.Add == true ? "ON" : "OFF"));
-                textBox2.Text += ("; " + list.Mode);
+                txtBxCurrency.Text = "Currency:" + list.CurrencyCode;
+                txtBxCurrency.Text += ("; ADD:" + (list.Add == true ? "ON" : "OFF"));
+                txtBxCurrency.Text += ("; " + list.Mode);
             }
 
 

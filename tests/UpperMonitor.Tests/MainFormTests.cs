@@ -60,7 +60,7 @@ namespace UpperMonitor.Tests
         {
             app.Count(TwoCurrencies);
             DataGridView grid = app.Find<DataGridView>("dgvCountList");
-            Assert.True(AppFixture.WaitFor(() => "Currency:CNY; ADD:ON; MIX" == app.Ui(() => app.Find<TextBox>("textBox2").Text)));
+            Assert.True(AppFixture.WaitFor(() => "Currency:CNY; ADD:ON; MIX" == app.Ui(() => app.Find<TextBox>("txtBxCurrency").Text)));
             app.Click("btnQuery");
             Assert.True(AppFixture.WaitFor(() => 20.0.Equals(app.Ui(() => grid.Rows[0].Cells[0].Value))));
             app.Click("btnQuery");

@@ -39,7 +39,7 @@ namespace UpperMonitor.Tests
         {
             app.Count(MainFormTests.TwoCurrencies);
             DataGridView grid = app.Find<DataGridView>("dgvCountList");
-            Assert.True(AppFixture.WaitFor(() => "Currency:CNY; ADD:ON; MIX" == Text("textBox2")));
+            Assert.True(AppFixture.WaitFor(() => "Currency:CNY; ADD:ON; MIX" == Text("txtBxCurrency")));
             Assert.Equal("Success", Text("txtBxStateMsg"));
             object[][] rows = app.Ui(() => new[] { 0, 1, 2, 11 }.Select(r => Enumerable.Range(0, 3).Select(c => grid.Rows[r].Cells[c].Value).ToArray()).ToArray());
             Assert.Equal(new object[] { 100.0, 3u, 300.0 }, rows[0]);
@@ -115,11 +115,11 @@ namespace UpperMonitor.Tests
         {
             app.Count(MainFormTests.TwoCurrencies);
             app.Click("btnQuery");
-            Assert.True(AppFixture.WaitFor(() => Text("textBox2").StartsWith("Currency:USD")));
+            Assert.True(AppFixture.WaitFor(() => Text("txtBxCurrency").StartsWith("Currency:USD")));
             using (Counter counter = new Counter("currency EUR ON MIX 5x2\n"))
             {
                 app.OpenPort(counter.Port);
-                Assert.True(AppFixture.WaitFor(() => "Currency:EUR; ADD:ON; MIX" == Text("textBox2")));
+                Assert.True(AppFixture.WaitFor(() => "Currency:EUR; ADD:ON; MIX" == Text("txtBxCurrency")));
                 app.ClosePort();
             }
         }
